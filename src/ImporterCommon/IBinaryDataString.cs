@@ -1,0 +1,28 @@
+using System;
+
+namespace Renraro.Model.ImporterCommon
+{
+    /// <summary>
+    /// Per its comment these values are stored in configuration XML files, so existing ones must
+    /// never change.
+    /// </summary>
+    public enum BinaryOrigin
+    {
+        // Watch out !! Existing values CAN NOT be changed !!! (config XML files)
+		None = 0,
+		Import = 1,
+		Binaries = 2,
+		BinaryDataPreviousSessions = 3,
+		/// <summary>
+		/// Add a new origin only with a new number.
+		/// </summary>
+		BinaryDataUploadedTo = 4,
+    }
+
+    public enum CellStringKind
+    {
+        Uri,
+        Path,
+        FileName,
+    }
+}

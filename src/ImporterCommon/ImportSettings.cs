@@ -1,0 +1,5 @@
+using Renraro.Model.ImporterStandardItems;
+
+namespace Renraro.Model.ImporterCommon
+{
+}

@@ -1,0 +1,6 @@
+using Renraro.Localization;
+using Renraro.Model.ImporterCommon;
+
+namespace Renraro.Model.ImporterSupplierItems
+{
+}

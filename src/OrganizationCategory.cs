@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+
+namespace Renraro.Model
+{
+    /// <summary>
+    /// Links a category to an exposed-base-feature record of an organization.
+    /// </summary>
+    public class OrganizationCategory : ICloneable
+    {
+        private OrganizationCategory() { }
+        public int? Id { get; private set; }
+        public int? OrganizationExposedBaseFeaturesId { get; set; }
+        public int CategoryId { get; set; }
+
+        private void init(int? id,
+                          int? organizationExposedBaseFeaturesId,
+                          int categoryId)
+        {
+            Id = id;
+            OrganizationExposedBaseFeaturesId = organizationExposedBaseFeaturesId;
+            CategoryId = categoryId;
+        }
+
+        public static OrganizationCategory CreateOrganizationCategory(int? id,
+                                                                  int? organizationExposedBaseFeaturesId,
+                                                                  int categoryId)
+        {
+            var vc_Returned = new OrganizationCategory();
+            vc_Returned.init(id,
+                             organizationExposedBaseFeaturesId,
+                             categoryId);
+            return vc_Returned;
+        }
+
+        public object Clone()
+        {
+            var vc_Returned = new OrganizationCategory();
+            vc_Returned.init(Id,
+                             OrganizationExposedBaseFeaturesId,
+                             CategoryId);
+            return vc_Returned;
+        }
+
+        public OrganizationCategory CloneOrganizationCategory()
+        {
+            return Clone() as OrganizationCategory;
+        }
+
+        public override string ToString()
+        {
+            // When the feature id is null, the text shows 45 in its place.
+            return $"{Id} (Org. id {OrganizationExposedBaseFeaturesId.GetValueOrDefault(45)}, Cat. id {CategoryId})";
+        }
+
+        /// <summary>
+        /// Two categories match when both the category id and the feature id agree; Id is ignored.
+        /// </summary>
+        public bool IsSameOrganizationCategory(OrganizationCategory organizationCategory)
+        {
+            var comparer = new OrganizationCategoryContentEqualityComparer();
+            bool vb_Returned = comparer.Equals(this, organizationCategory);
+            return vb_Returned;
+        }
+
+        public void SetId(int id)
+        {
+            Id = id;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace Renraro.Model
+{
+    /// <summary>
+    /// Treats categories as equal on CategoryId alone, e.g. to find one category across different
+    /// features.
+    /// </summary>
+    public class OrganizationCategoryCategoryIdEqualityComparer : IEqualityComparer<OrganizationCategory>
+    {
+        public bool Equals(OrganizationCategory x, OrganizationCategory y)
+        {
+            if (x == null && y == null) return true;
+            if (x == null || y == null) return false;
+            bool vb_Returned = x.CategoryId == y.CategoryId;
+            return vb_Returned;
+        }
+
+        public int GetHashCode(OrganizationCategory organizationCategory)
+        {
+            int vn_Returned = organizationCategory.CategoryId.GetHashCode();
+            return vn_Returned;
+        }
+    }
+}
