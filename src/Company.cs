@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Xml.Linq;
+using Renraro.Utils;
 
 namespace Renraro.Model
 {
@@ -157,7 +158,7 @@ namespace Renraro.Model
         obj.Add(o.Id);
       }
 
-      var result = HashCodeUtil.GetHashCodeForIEnumerable(obj);
+      var result = HashUtil.GetHashCodeForIEnumerable(obj);
 
       return result;
     }

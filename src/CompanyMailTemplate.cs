@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Renraro.Utils;
 
 namespace Renraro.Model
 {
@@ -113,7 +114,7 @@ namespace Renraro.Model
         obj.Add(o.Id);
       }
 
-      var result = HashCodeUtil.GetHashCodeForIEnumerable(obj);
+      var result = HashUtil.GetHashCodeForIEnumerable(obj);
 
       return result;
     }

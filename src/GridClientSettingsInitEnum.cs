@@ -26,6 +26,24 @@ namespace Renraro.Model
         /// <summary>
         /// A flag used to indicates that the grid view has same type of file feature
         /// </summary>
-        HasAnyFileFeature = 1 << 2
+        HasAnyFileFeature = 1 << 2,
+
+
+        /// <summary>
+        /// Line height and image size take the CSV defaults.
+        /// </summary>
+        UseCSVDefaults = 1 << 3,
+
+
+        /// <summary>
+        /// The grid shows CSV data, so file names are shown.
+        /// </summary>
+        UseCSV = 1 << 4,
+
+
+        /// <summary>
+        /// The grid shows file types, so file names are shown.
+        /// </summary>
+        UseFileTypes = 1 << 5
     }
 }

@@ -107,10 +107,10 @@ namespace Renraro.Model
         private static Size getNewSizeKeepingAspectRatio(Size sourceSize, Size destinationSize,
                                                          ResizeOptions resizeOptions)
         {
-            int maxWidth = (resizeOptions & ResizeOptions.Enlarge) > 0
+            int maxWidth = (resizeOptions & ResizeOptions.AllowUpsizing) > 0
                                ? destinationSize.Width
                                : System.Math.Min(destinationSize.Width, sourceSize.Width);
-            int maxHeight = (resizeOptions & ResizeOptions.Enlarge) > 0
+            int maxHeight = (resizeOptions & ResizeOptions.AllowUpsizing) > 0
                                 ? destinationSize.Height
                                 : System.Math.Min(destinationSize.Height, sourceSize.Height);
             decimal ratio = System.Math.Min((decimal)maxWidth / sourceSize.Width

@@ -109,13 +109,13 @@ namespace Renraro.Model
             }
 
             // No permits are allowed for non-standard groups
-            if (UserInformationGroupPermits != null && UserInformationGroupPermits.Count > 0 && GroupType != InformationGroupType.Standard)
+            if (UserInformationGroupPermits != null && UserInformationGroupPermits.Count > 0 && GroupType != InformationGroupType.Main)
             {
                 throw new InformationGroupValidationException(LOC.TEXT(LOC.ID.INFORMATION_GROUP__ONLY_A_STANDARD_GROUP_CAN_BE_PERMISSIONS_BASED));
             }
 
             // No permits are allowed for non-standard groups
-            if (UserGroupInformationGroupPermits != null && UserGroupInformationGroupPermits.Count > 0 && GroupType != InformationGroupType.Standard)
+            if (UserGroupInformationGroupPermits != null && UserGroupInformationGroupPermits.Count > 0 && GroupType != InformationGroupType.Main)
             {
                 throw new InformationGroupValidationException(LOC.TEXT(LOC.ID.INFORMATION_GROUP__ONLY_A_STANDARD_GROUP_CAN_BE_USER_GROUP_PERMISSIONS_BASED));
             }

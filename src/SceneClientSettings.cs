@@ -43,12 +43,12 @@ namespace Renraro.Model
         public SceneSideClientSettings SideBySceneSide(SceneSide sceneSide)
         {
             // Any value other than left selects the right-hand side.
-            return SceneSide.left == sceneSide ? LeftHandSide : RightHandSide;
+            return SceneSide.LeftHandSide == sceneSide ? LeftHandSide : RightHandSide;
         }
 
         public void SetSide(SceneSideClientSettings side, SceneSide sceneSide)
         {
-            if (sceneSide == SceneSide.left)
+            if (sceneSide == SceneSide.LeftHandSide)
             {
                 LeftHandSide = side;
             } else {

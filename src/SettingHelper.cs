@@ -34,7 +34,7 @@ namespace Renraro.Model
         }
 
 
-        public static string GetStringFromSetting(XElement settingElement, string name, string defaultValue)
+        public static string GetStringFromSetting(XElement settingElement, string name, string defaultValue = null)
         {
             return settingElement?.Element(name)?.Value ?? defaultValue;
         }

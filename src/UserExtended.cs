@@ -45,7 +45,7 @@ namespace Renraro.Model
 				if (_clientSettings == null)
 				{
 					_clientSettings = string.IsNullOrEmpty(_clientSettingsString)
-						? new ClientSettings()
+						? new ClientSettings(null)
 						: new ClientSettings(XDocument.Parse(_clientSettingsString));
 				}
 				return _clientSettings;

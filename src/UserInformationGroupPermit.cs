@@ -75,7 +75,7 @@ namespace Renraro.Model
 					LOC.TEXT(LOC.ID.eMsg_UserInformationGroupPermitHasDeletePermitButMissingEditPermit));
 			}
 
-			if (((uint)this.Permits & (uint)Permits.CanModify) > 0 && (this.Permits & Permits.CanEdit) == 0)
+			if (((uint)this.Permits & (uint)Permits.CanMove) > 0 && (this.Permits & Permits.CanEdit) == 0)
 			{
 				throw new UserInformationGroupPermitValidationException(
 					LOC.TEXT(LOC.ID.eMsg_UserInformationGroupPermitHasModifyPermitButMissingEditPermit));
@@ -87,9 +87,9 @@ namespace Renraro.Model
 					LOC.TEXT(LOC.ID.eMsg_UserInformationGroupPermitHasReadFeatureValuesPermitButMissingReadFeatureSchemaPermit));
 			}
 
-			// For example CanEditFeatureMainValues with only CanReadFeatureValues fails because
+			// For example CanEditFeatureValuesAlways with only CanReadFeatureValues fails because
 			// CanEditFeatureValues is missing.
-			if (((uint)this.Permits & (uint)Permits.CanEditFeatureMainValues) > 0)
+			if (((uint)this.Permits & (uint)Permits.CanEditFeatureValuesAlways) > 0)
 			{
 				if ((this.Permits & Permits.CanReadFeatureValues) == 0 ||
 					(this.Permits & Permits.CanEditFeatureValues) == 0)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
- using Renraro.Utils.Comparer;
 
 // ReSharper disable CheckNamespace
 namespace Renraro.Model

@@ -22,7 +22,7 @@ namespace Renraro.Model.ImporterCommon
             this.Cell = cell;
 
             Kind = isHttpUrl(CellString)
-                ? CellStringKind.Url
+                ? CellStringKind.Uri
                 : isPath(CellString)
                     ? CellStringKind.Path
                     : isValidFileName(CellString) 

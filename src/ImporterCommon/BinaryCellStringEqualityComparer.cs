@@ -18,7 +18,7 @@ namespace Renraro.Model.ImporterCommon
             {
                 switch (x.Kind)
                 {
-                    case CellStringKind.Url:
+                    case CellStringKind.Uri:
                         result = string.Equals(x.CellString, y.CellString, StringComparison.Ordinal);
                         break;
 
@@ -43,7 +43,7 @@ namespace Renraro.Model.ImporterCommon
             int cellStringHashCode;
             switch (x.Kind)
             {
-                case CellStringKind.Url:
+                case CellStringKind.Uri:
                     cellStringHashCode = StringComparer.Ordinal.GetHashCode(x.CellString);
                     break;
                 case CellStringKind.Path:

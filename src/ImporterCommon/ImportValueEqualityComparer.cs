@@ -44,7 +44,7 @@ namespace Renraro.Model.ImporterCommon {
                     // Elements are compared with this same comparer, so nested values follow the
                     // same DataType and string rules as the top level.
                     equals = x.Hierarchy.SequenceEqual(y.Hierarchy, this);
-                    if (_hierarchyBehaviorCompare == HierarchyBehaviorCompare.Check)
+                    if (_hierarchyBehaviorCompare == HierarchyBehaviorCompare.Enforce)
                     {
                         equals &= x.HierarchyBehavior == y.HierarchyBehavior;
                     }

@@ -1,6 +1,4 @@
 using System;
-using Renraro.Framework;
-using Renraro.Framework.Common;
 using Renraro.Model.ImporterExporterCommon;
 using static Renraro.Model.ImporterExporterCommon.CommonImportExportConstants;
 

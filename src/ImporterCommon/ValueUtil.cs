@@ -11,7 +11,7 @@ namespace Renraro.Model.ImporterCommon
     /// </summary>
     public static class ValueUtil
     {
-        public static string ToDisplay(object o)
+        public static string ToDisplay(this object o)
         {
             if (o == null)
             {

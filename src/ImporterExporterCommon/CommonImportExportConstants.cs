@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Renraro.Lib.Standard.Utils;
 
 namespace Renraro.Model.ImporterExporterCommon
 {

@@ -1,5 +1,4 @@
 using System.Globalization;
-using Renraro.Enums;
 using Renraro.Model.ImporterCommon;
 using Renraro.Model.ImporterStandardItems;
 using Renraro.Model.SupplierPortal;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Renraro.Model.ImporterCommon;
 using Renraro.Utils;
-using Renraro.Utils.Comparer;
 
 namespace Renraro.Model.ImporterSupplierItems
 {
