@@ -5,7 +5,7 @@ namespace Renraro.Model {
   public class Filter {
     public Guid Id { get; set; }
     public string Name { get; set; }
-    public List<FilterMember> FilterMembers { get; set; }
+    public List<SearchMember> FilterMembers { get; set; }
 
     public Filter () {
     }
@@ -16,7 +16,7 @@ namespace Renraro.Model {
     public Filter (Guid id, string name) {
       this.Id = id;
       this.Name = name;
-      this.FilterMembers = new List <FilterMember>();
+      this.FilterMembers = new List <SearchMember>();
     }
   }
 

@@ -88,8 +88,8 @@ namespace Renraro.Model
 
 		private string language = "";
 
-		public List<SearchExpExact> FilterExpExacts { get; set; }
-		public List<SearchExpInterval> FilterExpIntervals { get; set; }
+		public List<FilterExpExact> FilterExpExacts { get; set; }
+		public List<FilterExpInterval> FilterExpIntervals { get; set; }
 		public List<SearchSelectable> FilterSelectables { get; set; }
 
 		public IFeatureBase Type { get; set; }
