@@ -100,7 +100,7 @@ namespace Renraro.Model
         }
 
         /// <summary>
-        /// Fits the source inside the box. Without Enlarge the box is first capped at the source
+        /// Fits the source inside the box. Without AllowUpsizing the box is first capped at the source
         /// size, so the image never grows. Example: 400x200 into 100x100 gives ratio 0.25 and a
         /// result of 100x50.
         /// </summary>
