@@ -20,6 +20,29 @@ namespace Renraro.Model.ImporterStandardItems
         /// </summary>
         public ClientNumberFormat ClientNumberFormat => Conversion.ConvertNumberFormatToClientNumberFormat(NumberFormat);
 
+        public ImportStandardItemsSettings(string baseFeatureName, KeyColumnName keyColumnName, int headerRow,
+            int firstDataRow, ImportMappings mappings, int commandTimeout, NewItemHandling newItemHandling,
+            EmptyCellHandling emptyCellHandling, MultiValueHandling multiValueHandling,
+            UnknownSelectableValueHandling unknownSelectableValueHandling,
+            AmbiguousSelectableValueHandling ambiguousSelectableValueHandling,
+            ValidationViolationHandling validationViolationHandling, BinaryCantRetrieveHandling binaryCantRetrieveHandling,
+            AlreadyExistingBinariesHandling alreadyExistingBinariesHandling, EmptyDataTableHandling emptyDataTableHandling,
+            ReadExistingSelectableValuesHandling readExistingSelectableValuesHandling, OperatingMode operatingMode,
+            ImportDateFormat dateFormat, NumberFormatParams numberFormat)
+            : base(baseFeatureName, commandTimeout, newItemHandling, emptyCellHandling, unknownSelectableValueHandling,
+                ambiguousSelectableValueHandling, multiValueHandling, validationViolationHandling,
+                binaryCantRetrieveHandling, alreadyExistingBinariesHandling, readExistingSelectableValuesHandling)
+        {
+            this.KeyColumnName = keyColumnName;
+            this.HeaderRow = headerRow;
+            this.FirstDataRow = firstDataRow;
+            this.Mappings = mappings;
+            this.EmptyDataTableHandling = emptyDataTableHandling;
+            this.OperatingMode = operatingMode;
+            this.DateFormat = dateFormat;
+            this.NumberFormat = numberFormat;
+        }
+
         public object Clone()
         {
             // The argument order must match the constructor signature exactly. Key column,
