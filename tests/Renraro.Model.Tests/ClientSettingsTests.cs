@@ -21,7 +21,7 @@ namespace Renraro.Model.Tests
 </ClientSettings>");
 
         [Fact]
-        public void ClientSettingsRoundTrip()
+        public void ClientSettingsReadChangedAndWritten()
         {
             var settings = new ClientSettings(stored());
             var left = new GridClientSettingsPointer(section, scene, SceneSide.LeftHandSide);

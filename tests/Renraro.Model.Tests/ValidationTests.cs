@@ -207,7 +207,7 @@ namespace Renraro.Model.Tests
         }
 
         [Fact]
-        public void ContentStoreConnectionAndLanguages()
+        public void ContentStoreConnection()
         {
             var connection = new ContentStoreApiConnection("contentstorebaseurl=https://cs.example; Scope = api ;ContentStoreIdpAddress=;x=y=https://idp.example;junk");
             Assert.Equal("https://cs.example", connection.ContentStoreBaseUrl);
@@ -216,6 +216,11 @@ namespace Renraro.Model.Tests
             Assert.Equal("openid", new ContentStoreApiConnection("Scope=").Scope);
             Assert.Equal("connectionString", Assert.Throws<ArgumentException>(() => new ContentStoreApiConnection(" ")).ParamName);
             Assert.Throws<ArgumentNullException>(() => new ContentStoreApiConnection(null));
+        }
+
+        [Fact]
+        public void Languages()
+        {
 
             var en = new RenraroLanguage("en", "English", "en-GB");
             Assert.Equal("EN (English)", en.ToString());
