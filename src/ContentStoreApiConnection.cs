@@ -23,10 +23,10 @@ namespace Renraro.Model
 
             foreach (var param in parameters)
             {
-                // A pair with extra '=' keeps only the first and last parts, so "a=b=c" yields key
-                // "a" and value "c"; a part with no '=' has key equal to value and is only used if
-                // that text names a known key.
-                var keyValPair = param.Split('=');
+                // A pair is split at its first '=' only, so "a=b=c" yields key "a" and value "b=c";
+                // a part with no '=' has key equal to value and is only used if that text names a
+                // known key.
+                var keyValPair = param.Split(new[] { '=' }, 2);
                 var key = keyValPair.FirstOrDefault().Trim();
                 var val = keyValPair.LastOrDefault().Trim();
 

@@ -139,9 +139,8 @@ namespace Renraro.Model
             }
             else
             {
-                // Built without this list's comparer, so the membership test uses default
-                // equality.
-                DistinctList<T> helperDistinctList = new DistinctList<T>(collection);
+                // Built with this list's comparer, so the membership test matches Contains.
+                DistinctList<T> helperDistinctList = new DistinctList<T>(collection, comparer);
                 // Materialised with ToList before removing, because removing while enumerating the
                 // underlying list would throw.
                 var itemsToRemove = this.Where(item => !helperDistinctList.Contains(item)).ToList();

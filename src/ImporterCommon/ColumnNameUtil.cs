@@ -92,7 +92,7 @@ namespace Renraro.Model.ImporterCommon
             splitColumnName(columnName, out string featureNameOrIdOrDesignator, out language, out var commentKind, out idDesignator);
             // Only ASCII-style digits pass, so "12" gives id 12. A digit string too large for an
             // int makes Convert throw.
-            var result = !string.IsNullOrEmpty(featureNameOrIdOrDesignator) && featureNameOrIdOrDesignator.All(c => char.IsDigit(c));
+            var result = !string.IsNullOrEmpty(featureNameOrIdOrDesignator) && CommonImportExportUtil.IsOnlyEnglishDigits(featureNameOrIdOrDesignator);
             featureId = result ? Convert.ToInt32(featureNameOrIdOrDesignator) : -1;
 
             return result;

@@ -5,8 +5,7 @@ using System.Linq;
 namespace Renraro.Model.ImporterCommon {
     public static class CommonImportExportUtil {
         /// <summary>
-        /// Accepts either a name or a numeric id; note an empty string passes as an id because All
-        /// on no characters is true.
+        /// Accepts either a name or a numeric id.
         /// </summary>
         public static bool IsValidFeatureNameOrId(string featureName) {
             return IsValidFeatureName(featureName) || IsValidFeatureId(featureName);
@@ -31,16 +30,15 @@ namespace Renraro.Model.ImporterCommon {
         }
         public static bool IsValidFeatureId(string featureId) {
             // Only ASCII digits count; culture digits such as Arabic-Indic numerals are rejected.
-            return featureId.All(c => IsEnglishDigit(c));
+            return !string.IsNullOrEmpty(featureId) && featureId.All(c => IsEnglishDigit(c));
         }
         public static bool IsComment(string s) {
             return !string.IsNullOrEmpty(s) && s.First() == CommonImportExportConstants.CommentOutChar;
         }
         public static bool IsBasefeatureDesignator(string s) {
             int length = CommonImportExportConstants.BaseFeatureDesignator.Length;
-            // Compares just the leading characters, so the input must be at least as long as the
-            // designator or Substring throws.
-            var result = string.Equals(s.Substring(0, length), CommonImportExportConstants.BaseFeatureDesignator, StringComparison.OrdinalIgnoreCase);
+            // Compares just the leading characters; a shorter input is no designator.
+            var result = s.Length >= length && string.Equals(s.Substring(0, length), CommonImportExportConstants.BaseFeatureDesignator, StringComparison.OrdinalIgnoreCase);
             return result;
         }
         public static bool IsParentPath(string s) {

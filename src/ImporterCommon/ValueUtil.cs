@@ -60,7 +60,7 @@ namespace Renraro.Model.ImporterCommon
 
             if (o is DateTime dt)
             {
-                return dt.Date.ToString(culture.DateTimeFormat.ShortDatePattern);
+                return dt.Date.ToString(culture.DateTimeFormat.ShortDatePattern, culture);
             }
 
             if (o is string s)

@@ -19,6 +19,9 @@ namespace Renraro.Model.Tests
             Assert.Equal(new[] { "a", "b" }, list);
             list.Remove("B");
             Assert.Equal(new[] { "a" }, list.ToList());
+            var colors = new DistinctList<string>(new[] { "Red", "Blue" }, StringComparer.OrdinalIgnoreCase);
+            colors.IntersectWith(new[] { "red" });
+            Assert.Equal(new[] { "Red" }, colors);
             var numbers = new[] { 3, 1, 3, 2 }.ToDistinctList();
             Assert.Equal(new[] { 3, 1, 2 }, numbers);
             numbers.IntersectWith(new[] { 2, 3, 9 });
@@ -143,6 +146,7 @@ namespace Renraro.Model.Tests
             Assert.True(ColumnNameUtil.IsAnyDesignator("_ParentId"));
             Assert.True(ColumnNameUtil.TryGetFeatureIdFromColumnNameIfDigitsOnly("150_en.ID", out var featureId, out language, out id));
             Assert.Equal(150, featureId);
+            Assert.False(ColumnNameUtil.TryGetFeatureIdFromColumnNameIfDigitsOnly("\uFF11\uFF12_en", out featureId, out language, out id));
             Assert.False(ColumnNameUtil.TryGetValidFeatureNameFromColumnName("2Color", out name, out language));
 
             Assert.True(CommonImportExportUtil.IsValidFeatureName("Color2"));
@@ -170,6 +174,8 @@ namespace Renraro.Model.Tests
             Assert.Throws<ArgumentException>(() => new FeatureNameLanguage("#Color", "", ValidateKind.DoValidate));
             Assert.Throws<ArgumentException>(() => new FeatureNameLanguage("Color.Id", "", ValidateKind.DoValidate));
             Assert.Throws<ArgumentException>(() => new FeatureNameLanguage("Col or", "", ValidateKind.DoValidate));
+            Assert.Contains("'Col-1' is not a valid feature name", Assert.Throws<ArgumentException>(() => new FeatureNameLanguage("Col-1", "en", ValidateKind.DoValidate)).Message);
+            Assert.Throws<ArgumentException>(() => new FeatureNameLanguage("", "en", ValidateKind.DoValidate));
             new FeatureNameLanguage("_ParentPath", "", ValidateKind.DoValidate);
 
             var names = new FeatureNameLanguageEqualityComparer();
@@ -183,6 +189,10 @@ namespace Renraro.Model.Tests
             Assert.False(extNames.Equals(new FeatureNameLanguageExt("Color"), new FeatureNameLanguageExt("Color", comment: CommentKind.CommentedOut)));
 
             Assert.Equal("1,5", ValueUtil.ToImportString(1.5, CultureInfo.GetCultureInfo("de-DE")));
+            var threadCulture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+            try { Assert.Equal("1/5/2020", ValueUtil.ToImportString(new DateTime(2020, 1, 5), CultureInfo.GetCultureInfo("en-US"))); }
+            finally { CultureInfo.CurrentCulture = threadCulture; }
             Assert.Equal(@"a\;b", ValueUtil.ToImportString("a;b", CultureInfo.InvariantCulture));
             Assert.Equal("(No value);3", ValueUtil.ToDisplay(new List<object> { null, 3.0 }));
             Assert.Equal("a\\nb", ValueUtil.ToDebugDisplay("a\nb"));

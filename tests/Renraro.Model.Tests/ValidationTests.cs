@@ -214,6 +214,7 @@ namespace Renraro.Model.Tests
             Assert.Equal("api", connection.Scope);
             Assert.Equal("", connection.ContentStoreIdpAddress);
             Assert.Equal("openid", new ContentStoreApiConnection("Scope=").Scope);
+            Assert.Equal("https://cs.example/api?tenant=abc", new ContentStoreApiConnection("ContentStoreBaseUrl=https://cs.example/api?tenant=abc").ContentStoreBaseUrl);
             Assert.Equal("connectionString", Assert.Throws<ArgumentException>(() => new ContentStoreApiConnection(" ")).ParamName);
             Assert.Throws<ArgumentNullException>(() => new ContentStoreApiConnection(null));
         }
