@@ -53,6 +53,7 @@ namespace Renraro.Model
       {
         case MailTemplateKind.SupplierPortal_WelcomeMessage:
         case MailTemplateKind.SupplierPortal_ResetPassword:
+        case MailTemplateKind.SupplierPortal_MultiFactorAuthentication:
           return PortalKind.SupplierPortal;
         default:
           // Each new template kind must be added here, or it throws at runtime.

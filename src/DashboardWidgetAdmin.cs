@@ -52,10 +52,10 @@ namespace Renraro.Model {
         }
 
         /// <summary>
-        /// The text list is shared with the clone, not copied, so title edits on either affect
-        /// both; only the cached result is cloned.
+        /// The clone gets its own copy of the text list and of the cached result, so title edits
+        /// on either leave the other alone.
         /// </summary>
-        public DashboardWidgetAdmin Clone() => new DashboardWidgetAdmin(Id, Type, Widget_TxtList, WidgetType, Settings, CreatedBy, CreatedDate, ModifiedBy, ModifiedDate, ResultCacheTimestamp, ResultCache?.Clone(), RefreshMode, UsedOnDashboards, _userLanguage);
+        public DashboardWidgetAdmin Clone() => new DashboardWidgetAdmin(Id, Type, Widget_TxtList?.Clone(), WidgetType, Settings, CreatedBy, CreatedDate, ModifiedBy, ModifiedDate, ResultCacheTimestamp, ResultCache?.Clone(), RefreshMode, UsedOnDashboards, _userLanguage);
 
         /// <summary>
         /// Throws a validation exception with a localized message at the first rule that fails;

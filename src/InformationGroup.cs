@@ -90,11 +90,11 @@ namespace Renraro.Model
                 throw new InformationGroupValidationException(LOC.TEXT(LOC.ID.INFORMATION_GROUP__LANGUAGE_CAPTION_DICTIONARY_CANNOT_CONTAIN_NULL_OR_EMPTY_LANGUAGE));
             }
 
-            // A null permit list counts as no permits. A permit whose User is null throws
-            // NullReferenceException, not the validation exception.
+            // A null permit list counts as no permits; a permit with no user or user group fails
+            // like one with an empty id.
             if (UserInformationGroupPermits != null)
             {
-                if (UserInformationGroupPermits.Exists(usp => string.IsNullOrEmpty(usp.User.Id)))
+                if (UserInformationGroupPermits.Exists(usp => string.IsNullOrEmpty(usp.User?.Id)))
                 {
                     throw new InformationGroupValidationException(LOC.TEXT(LOC.ID.INFORMATION_GROUP__USER_PERMITS_CANNOT_CONTAIN_NULL_OR_EMPTY_USER));
                 }
@@ -102,7 +102,7 @@ namespace Renraro.Model
 
             if (UserGroupInformationGroupPermits != null)
             {
-                if (UserGroupInformationGroupPermits.Exists(usp => string.IsNullOrEmpty(usp.UserGroup.Id)))
+                if (UserGroupInformationGroupPermits.Exists(usp => string.IsNullOrEmpty(usp.UserGroup?.Id)))
                 {
                     throw new InformationGroupValidationException(LOC.TEXT(LOC.ID.INFORMATION_GROUP__USER_GROUP_PERMITS_CANNOT_CONTAIN_NULL_OR_EMPTY_USER_GROUP));
                 }

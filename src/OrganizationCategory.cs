@@ -49,8 +49,8 @@ namespace Renraro.Model
 
         public override string ToString()
         {
-            // When the feature id is null, the text shows 45 in its place.
-            return $"{Id} (Org. id {OrganizationExposedBaseFeaturesId.GetValueOrDefault(45)}, Cat. id {CategoryId})";
+            // When the feature id is null, the text shows nothing in its place.
+            return $"{Id} (Org. id {OrganizationExposedBaseFeaturesId}, Cat. id {CategoryId})";
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Renraro.Model
         {
             // Must use the same case-insensitive comparer as Equals, or equal items would hash
             // apart. A null Language hashes to 0.
-            int vn_Returned = System.StringComparer.OrdinalIgnoreCase.GetHashCode(organizationLanguage.Language) * 31;
+            int vn_Returned = organizationLanguage.Language == null ? 0 : System.StringComparer.OrdinalIgnoreCase.GetHashCode(organizationLanguage.Language) * 31;
             return vn_Returned;
         }
     }

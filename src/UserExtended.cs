@@ -185,8 +185,8 @@ namespace Renraro.Model
 				throw new UserValidationDataLanguageException(LOC.TEXT(LOC.ID.eMsg_UserDataLanguageIsNotOnHisUserLanguages));
 			}
 
-			// A null Id throws here before base.Validate can report it as missing.
-			if (this.Id.Equals("ServiceAccount", StringComparison.InvariantCultureIgnoreCase) && this.AccessType != UserAccessType.ServiceUser)
+			// A null Id passes here, so base.Validate reports it as missing.
+			if (string.Equals(this.Id, "ServiceAccount", StringComparison.InvariantCultureIgnoreCase) && this.AccessType != UserAccessType.ServiceUser)
 			{
 				throw new UserValidationServiceAccountException(LOC.TEXT(LOC.ID.eMsg_UserAccessTypeOfServiceAccountMustBeServiceUser));
 			}

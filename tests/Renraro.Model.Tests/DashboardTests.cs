@@ -146,6 +146,8 @@ namespace Renraro.Model.Tests
 
             var clone = w.Clone();
             Assert.Equal("Stock", clone.Title);
+            clone.Title = "Returns";
+            Assert.Equal("Stock", w.Title);
             Assert.Equal(DashboardWidgetActions.GroupBy, clone.Action);
             Assert.Equal(5, clone.FilterItemId);
         }

@@ -83,11 +83,13 @@ namespace Renraro.Model.Tests
             var languages = new OrganizationLanguageContentEqualityComparer();
             Assert.Equal(languages.GetHashCode(en), languages.GetHashCode(OrganizationLanguage.CreateOrganizationLanguage(null, null, "EN")));
             Assert.False(languages.Equals(en, null));
+            Assert.Equal(0, languages.GetHashCode(OrganizationLanguage.CreateOrganizationLanguage(1, 3, null)));
 
             var category = OrganizationCategory.CreateOrganizationCategory(1, 10, 7);
             Assert.True(category.IsSameOrganizationCategory(OrganizationCategory.CreateOrganizationCategory(null, 10, 7)));
             Assert.False(category.IsSameOrganizationCategory(OrganizationCategory.CreateOrganizationCategory(1, 11, 7)));
             Assert.True(new OrganizationCategoryCategoryIdEqualityComparer().Equals(category, OrganizationCategory.CreateOrganizationCategory(2, 11, 7)));
+            Assert.Equal("5 (Org. id , Cat. id 7)", OrganizationCategory.CreateOrganizationCategory(5, null, 7).ToString());
             Assert.Equal(217, new OrganizationCategoryContentEqualityComparer().GetHashCode(OrganizationCategory.CreateOrganizationCategory(null, null, 7)));
         }
 

@@ -39,6 +39,7 @@ namespace Renraro.Model.Tests
             Assert.Null(CompanyHelper.TryGetPortalUrl(company, PortalKind.AssetPortal));
             Assert.Null(CompanyHelper.TryGetPortalUrl(Company.CreateCompanyWithDefaults("New"), PortalKind.SupplierPortal));
             Assert.Equal(PortalKind.SupplierPortal, CompanyHelper.MailTemplateKindToPortalKind(MailTemplateKind.SupplierPortal_ResetPassword));
+            Assert.Equal(PortalKind.SupplierPortal, CompanyHelper.MailTemplateKindToPortalKind(MailTemplateKind.SupplierPortal_MultiFactorAuthentication));
             Assert.Throws<Exception>(() => CompanyHelper.MailTemplateKindToPortalKind(MailTemplateKind.Notification_NewMention));
             Assert.Equal(MailTemplateKind.SupplierPortal_WelcomeMessage, CompanyHelper.MailTemplateKindFromString("SupplierPortal_WelcomeMessage"));
             Assert.Throws<Exception>(() => CompanyHelper.MailTemplateKindFromString("supplierportal_welcomemessage"));

@@ -24,6 +24,8 @@ namespace Renraro.Model.Tests
             group.Validate();
             group.UserGroupInformationGroupPermits = new List<UserGroupInformationGroupPermit> { new UserGroupInformationGroupPermit(new UserGroup("", "G", null), Permits.CanRead) };
             Assert.Equal("The user group permits cannot have an empty user group.", message<InformationGroupValidationException>(() => group.Validate()));
+            group.UserInformationGroupPermits.Add(new UserInformationGroupPermit(null, Permits.CanRead));
+            Assert.Equal("The user permits cannot have an empty user.", message<InformationGroupValidationException>(() => group.Validate()));
 
             Assert.Equal("The information group id is not valid.", message<InformationGroupValidationException>(() => new InformationGroup().Validate()));
             Assert.Equal("The information group type 7 is not valid.",
@@ -83,6 +85,7 @@ namespace Renraro.Model.Tests
             service.Validate();
             Assert.Throws<UserIdNotValidException>(() => user("j.doe").Validate());
             Assert.Equal("The user must have an id.", message<UserValidationException>(() => new User().Validate()));
+            Assert.Equal("The user must have an id.", message<UserValidationException>(() => { var noId = user("jdoe"); noId.Id = null; noId.Validate(); }));
 
             Assert.True(new UserGroup("USERS", "", null).IsSystemGroup);
             Assert.False(new UserGroup("Buyers", "", null).IsSystemGroup);
