@@ -151,13 +151,14 @@ namespace Renraro.Model
 				{
 					// Mode must be set before Dimension: the Mode setter resets Dimension to
 					// Single and filterType to Search or Select, and Dimension then restores
-					// MinMax or SelectMulti. The lists are refreshed only by those two setters, so
-					// a change that leaves both unchanged refreshes nothing.
+					// MinMax or SelectMulti; Hidden is put back last. The lists are refreshed only
+					// by those two setters, so a change that leaves both unchanged refreshes
+					// nothing.
 					case SearchType.Search:  Mode      = FilterMode.Search; Dimension = FilterDimension.Single; break;
 					case SearchType.MinMax:  Mode      = FilterMode.Search; Dimension = FilterDimension.MinMax; break;
 					case SearchType.Select:  Mode      = FilterMode.Select; Dimension = FilterDimension.Single; break;
 					case SearchType.SelectMulti: Mode  = FilterMode.Select; Dimension = FilterDimension.Multi;  break;
-					case SearchType.Hidden:  Mode      = FilterMode.Search; Dimension = FilterDimension.Single; break;
+					case SearchType.Hidden:  Mode      = FilterMode.Search; Dimension = FilterDimension.Single; filterType = SearchType.Hidden; break;
 				}
 			}
 		}
@@ -457,7 +458,8 @@ namespace Renraro.Model
 
 			if (DataType != DataType.Image && DataType != DataType.File && DataType != DataType.Text && Type.SelectValues)
 			{
-				arr.Add(SearchType.Select);
+				if (!arr.Contains(SearchType.Select))
+					arr.Add(SearchType.Select);
 				arr.Add(SearchType.SelectMulti);
 			}
 			filterTypes = (SearchType[])arr.ToArray(typeof(SearchType));
@@ -887,9 +889,8 @@ namespace Renraro.Model
 		{
 			var vals = new SearchValues();
 
-			// Declared outside the loops. In Single dimension, an item with no value keeps the
-			// value and caption of the previous item, or "" for the first item. Data types without
-			// a case below behave the same way.
+			// Each item starts from "", so in Single dimension an item with no value shows an
+			// empty entry. Data types without a case below behave the same way.
 			object value   = "";
 			object caption = "";
 
@@ -907,6 +908,7 @@ namespace Renraro.Model
 				var selectable = FilterSelectables.Where(r => r.TypeID == TypeIdActual);
 				foreach (var item in selectable)
 				{
+					value = ""; caption = "";
 					switch (DataType)
 					{
 						case DataType.Number:
@@ -968,6 +970,7 @@ namespace Renraro.Model
 				var exacts = FilterExpExacts.Where(r => r.TypeID == Type.ID);
 				foreach (var item in exacts)
 				{
+					value = ""; caption = "";
 					switch (DataType)
 					{
 						case DataType.Number:

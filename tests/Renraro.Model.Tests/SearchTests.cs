@@ -28,6 +28,7 @@ namespace Renraro.Model.Tests
             Assert.Equal(new[] { "Field" }, styles(number));
 
             var select = new SearchMember(feature(160, DataType.String, true)) { FilterType = SearchType.Select };
+            Assert.Equal(new[] { SearchType.Search, SearchType.Select, SearchType.SelectMulti }, select.FilterTypes);
             Assert.Equal(SearchScope.Exact, select.Scope);
             Assert.Same(SearchProperty.ID, select.Property);
             Assert.Equal("160.ID", select.GetIdentifier());
@@ -38,6 +39,8 @@ namespace Renraro.Model.Tests
             Assert.Same(ClauseOperator.In, select.Operator);
             Assert.Equal(3, select.FilterHeight);
             Assert.Equal(new[] { "Check", "Tree" }, styles(select));
+            select.FilterType = SearchType.Hidden;
+            Assert.Equal(SearchType.Hidden, select.FilterType);
         }
 
         [Fact]
@@ -89,6 +92,10 @@ namespace Renraro.Model.Tests
             Assert.Equal(new object[] { 1, 2 }, values.Select(v => v.Value));
             Assert.Equal(new[] { false, true }, values.Select(v => v.Selected));
             Assert.Equal(1, values[1].ParentID);
+
+            select.Operator = ClauseOperator.GreaterThan;
+            select.FilterSelectables.Add(new SearchSelectable { TypeID = 150, ItemID = 4, Order = 3 });
+            Assert.Equal(new object[] { 10m, 20m, "" }, select.GetValues().Select(v => v.Value));
         }
 
         [Fact]
