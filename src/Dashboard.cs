@@ -17,9 +17,9 @@ namespace Renraro.Model
         public DateTime? ModifiedDate { get; private set; }
         /// <summary>
         /// Latest widget change over all sections, rows and widgets; throws if SectionList has been
-        /// set to null.
+        /// set to null. Admin dashboards read their own sections.
         /// </summary>
-        public DateTime? WidgetLastModifiedDate { get { return this.SectionList.WidgetLastModifiedDate; } }
+        public virtual DateTime? WidgetLastModifiedDate { get { return this.SectionList.WidgetLastModifiedDate; } }
 
         /// <summary>
         /// Public field; the third constructor replaces it with the given list, which may be null.

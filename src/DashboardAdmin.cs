@@ -23,10 +23,10 @@ namespace Renraro.Model
         public DashboardOrganizationAccessList OrganizationAccessList { get; set; } = new DashboardOrganizationAccessList();
         /// <summary>
         /// This property hides the base SectionList field rather than overriding it, so code
-        /// holding a Dashboard reference sees the base DashboardSections, not these admin sections,
-        /// and WidgetLastModifiedDate reads the base list.
+        /// holding a Dashboard reference sees the base DashboardSections, not these admin sections.
         /// </summary>
         public IDashboardSectionsAdmin SectionList { get; set; } = new DashboardSectionsAdmin();
+        public override DateTime? WidgetLastModifiedDate => SectionList.SelectMany(s => s.WidgetStructureList).Where(ws => ws.Widget != null).Select(ws => (DateTime?)ws.Widget.ModifiedDate).Max();
 
         /// <summary>
         /// New dashboards start with one localized default section so there is always somewhere to

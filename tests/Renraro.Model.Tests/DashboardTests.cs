@@ -39,6 +39,7 @@ namespace Renraro.Model.Tests
                 users, new DashboardUserGroupAccessList(), new DashboardOrganizationAccessList(), "en");
             Assert.Equal("Stock", loaded.Name);
             Assert.Equal("Top", section.Name);
+            Assert.Equal(DateTime.Today, ((Dashboard)loaded).WidgetLastModifiedDate);
 
             var copy = loaded.Copy();
             Assert.Null(copy.Id);
