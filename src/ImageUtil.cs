@@ -9,7 +9,8 @@ namespace Renraro.Model
     public static class ImageUtil
     {
         /// <summary>
-        /// With no format given, saves in the image's own RawFormat. Returns null for a null image.
+        /// With no format given, saves in the image's own RawFormat, or as PNG for a bitmap built in
+        /// memory, whose raw format has no encoder. Returns null for a null image.
         /// </summary>
         public static byte[] ImageToByteArray(Image image, ImageFormat outputFormat = null)
         {
@@ -21,7 +22,7 @@ namespace Renraro.Model
 
             using (var ms = new System.IO.MemoryStream())
             {
-                image.Save(ms, outputFormat ?? image.RawFormat);
+                image.Save(ms, outputFormat ?? (image.RawFormat.Equals(ImageFormat.MemoryBmp) ? ImageFormat.Png : image.RawFormat));
                 return ms.ToArray();
             }
         }

@@ -21,11 +21,9 @@ namespace Renraro.Model.ImporterCommon
             CellKind = cellKind;
         }
 
-        /// <summary>
-        /// Equals is overridden without GetHashCode, so hashed collections still use reference
-        /// hashing.
-        /// </summary>
         public bool Equals(Cell other) => other != null && CellKind == other.CellKind && ColumnNo == other.ColumnNo && RowNo == other.RowNo;
+
+        public override int GetHashCode() => ((int)CellKind * 397 ^ ColumnNo) * 397 ^ RowNo;
 
         public override string ToString()
         {
