@@ -1,269 +1,140 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using Renraro.Localization;
 
+// ReSharper disable CheckNamespace
 namespace Renraro.Model
-{   
-	// changes for role AccessAPITool also need to be mirrored in the UI
-	public class UserRoleAccessAPITool : UserRoleBase
-	{
-		public UserRoleAccessAPITool(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role AccessFeatureData also need to be mirrored in the UI
-	public class UserRoleAccessFeatureData : UserRoleBase
-	{
-		public UserRoleAccessFeatureData(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role AccessLog also need to be mirrored in the UI
-	public class UserRoleAccessLog : UserRoleBase
-	{
-		public UserRoleAccessLog(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role AccessRecycleBin also need to be mirrored in the UI
-	public class UserRoleAccessRecycleBin : UserRoleBase
-	{
-		public UserRoleAccessRecycleBin(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role AccessSupplierPortalAndAcceptRejectSupplierItems also need to be mirrored in the UI
-	public class UserRoleAccessSupplierPortalAndAcceptRejectSupplierItems : UserRoleBase
-	{
-		public UserRoleAccessSupplierPortalAndAcceptRejectSupplierItems(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role AcceptRejectSupplierData also need to be mirrored in the UI
-	public class UserRoleAcceptRejectSupplierData : UserRoleBase
-	{
-		public UserRoleAcceptRejectSupplierData(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role DesignReports also need to be mirrored in the UI
-	public class UserRoleDesignReports : UserRoleBase
-	{
-		public UserRoleDesignReports(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role EditSchedules also need to be mirrored in the UI
-	public class UserRoleEditSchedules : UserRoleBase
-	{
-		public UserRoleEditSchedules(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ExecuteActions also need to be mirrored in the UI
-	public class UserRoleExecuteActions : UserRoleBase
-	{
-		public UserRoleExecuteActions(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ExecuteReports also need to be mirrored in the UI
-	public class UserRoleExecuteReports : UserRoleBase
-	{
-		public UserRoleExecuteReports(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ExportActions also need to be mirrored in the UI
-	public class UserRoleExportActions : UserRoleBase
-	{
-		public UserRoleExportActions(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ExportDataFromGrid also need to be mirrored in the UI
-	public class UserRoleExportDataFromGrid : UserRoleBase
-	{
-		public UserRoleExportDataFromGrid(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ExportRelatedSortOrders also need to be mirrored in the UI
-	public class UserRoleExportRelatedSortOrders : UserRoleBase
-	{
-		public UserRoleExportRelatedSortOrders(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ExportViaReports also need to be mirrored in the UI
-	public class UserRoleExportViaReports : UserRoleBase
-	{
-		public UserRoleExportViaReports(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ImportActions also need to be mirrored in the UI
-	public class UserRoleImportActions : UserRoleBase
-	{
-		public UserRoleImportActions(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ImportData also need to be mirrored in the UI
-	public class UserRoleImportData : UserRoleBase
-	{
-		public UserRoleImportData(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ImportDataWithoutValidation also need to be mirrored in the UI
-	public class UserRoleImportDataWithoutValidation : UserRoleBase
-	{
-		public UserRoleImportDataWithoutValidation(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ImportRelatedSortOrders also need to be mirrored in the UI
-	public class UserRoleImportRelatedSortOrders : UserRoleBase
-	{
-		public UserRoleImportRelatedSortOrders(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
-	// changes for role ManageActions also need to be mirrored in the UI
-	public class UserRoleManageActions : UserRoleBase
-	{
-		public UserRoleManageActions(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
-
+{
     /// <summary>
-    /// Plain role type like the others here; it has no own logic beyond the base.
+    /// Holds one role object per permission. Every property is non-null after construction, because
+    /// the main constructor replaces each missing role with a disabled role that has no groups.
     /// </summary>
-    public class UserRoleManageAiIntegration : UserRoleBase
+    public class UserRoles
     {
-        public UserRoleManageAiIntegration(bool hasRoleDirectly,
-            List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-            hasRoleViaGroups, readOnly)
-        { }
+        public UserRoleManageAiIntegration ManageAiIntegration { get; }
+        public UserRoleExecuteReports ExecuteReports { get; }
+        public UserRoleDesignReports DesignReports { get; }
+        public UserRoleExportViaReports ExportViaReports { get; }
+        public UserRoleExportDataFromGrid ExportDataFromGrid { get; }
+        public UserRoleImportData ImportData { get; }
+        public UserRoleImportDataWithoutValidation ImportDataWithoutValidation { get; }
+        public UserRoleImportRelatedSortOrders ImportRelatedSortOrders { get; }
+        public UserRoleExportRelatedSortOrders ExportRelatedSortOrders { get; }
+        public UserRoleImportActions ImportActions { get; }
+        public UserRoleExportActions ExportActions { get; }
+        public UserRoleEditSchedules EditSchedules { get; }
+        public UserRoleAccessLog AccessLog { get; }
+        public UserRoleAccessRecycleBin AccessRecycleBin { get; }
+        public UserRoleAccessAPITool AccessAPITool { get; }
+        public UserRoleManageActions ManageActions { get; }
+        public UserRoleExecuteActions ExecuteActions { get; }
+        public UserRoleAccessFeatureData AccessFeatureData { get; }
+        public UserRoleManageFilteredValues ManageFilteredValues { get; }
+        public UserRoleAcceptRejectSupplierData AcceptRejectSupplierData { get; }
+        public UserRoleAccessSupplierPortalAndAcceptRejectSupplierItems AccessSupplierPortalAndAcceptRejectSupplierItems { get; }
+
+        /// <summary>
+        /// Passes null for every role, so each one falls back to its disabled default with an empty
+        /// group list.
+        /// </summary>
+        public UserRoles()
+            : this(default, default, default, default, default, default, default, default
+            , default, default, default, default, default, default, default, default, default, default, default
+            , default, default)
+        {
+
+        }
+
+        /// <summary>
+        /// Any argument may be null. A null role becomes a new instance built with false, an empty
+        /// UserGroup list and false, so callers never need null checks.
+        /// </summary>
+        public UserRoles(UserRoleManageAiIntegration manageAiIntegration,
+            UserRoleExecuteReports executeReports,
+            UserRoleDesignReports designReports,
+            UserRoleExportViaReports exportViaReports,
+            UserRoleExportDataFromGrid exportDataFromGrid,
+            UserRoleImportData importData,
+            UserRoleImportDataWithoutValidation importDataWithoutValidation,
+            UserRoleImportRelatedSortOrders importRelatedSortOrders,
+            UserRoleExportRelatedSortOrders exportRelatedSortOrders,
+            UserRoleImportActions importActions,
+            UserRoleExportActions exportActions,
+            UserRoleEditSchedules editSchedules,
+            UserRoleAccessLog accessLog,
+            UserRoleAccessRecycleBin accessRecycleBin,
+            UserRoleAccessAPITool accessAPITool,
+            UserRoleManageActions manageActions,
+            UserRoleExecuteActions executeActions,
+            UserRoleAccessFeatureData accessFeatureData,
+            UserRoleManageFilteredValues manageFilteredValues,
+            UserRoleAcceptRejectSupplierData acceptRejectSupplierData,
+            UserRoleAccessSupplierPortalAndAcceptRejectSupplierItems accessSupplierPortalAndAcceptRejectSupplierItems)
+        {
+            // Each fallback gets its own new List, so no two default roles share a group list.
+            ManageAiIntegration = manageAiIntegration ?? new UserRoleManageAiIntegration(false, new List<UserGroup>(), false);
+            ExecuteReports = executeReports ?? new UserRoleExecuteReports(false, new List<UserGroup>(), false);
+            DesignReports = designReports ?? new UserRoleDesignReports(false, new List<UserGroup>(), false);
+            ExportViaReports = exportViaReports ?? new UserRoleExportViaReports(false, new List<UserGroup>(), false);
+            ExportDataFromGrid = exportDataFromGrid ?? new UserRoleExportDataFromGrid(false, new List<UserGroup>(), false);
+            ImportData = importData ?? new UserRoleImportData(false, new List<UserGroup>(), false);
+            ImportDataWithoutValidation = importDataWithoutValidation ?? new UserRoleImportDataWithoutValidation(false, new List<UserGroup>(), false);
+            ImportRelatedSortOrders = importRelatedSortOrders ?? new UserRoleImportRelatedSortOrders(false, new List<UserGroup>(), false);
+            ExportRelatedSortOrders = exportRelatedSortOrders ?? new UserRoleExportRelatedSortOrders(false, new List<UserGroup>(), false);
+            ImportActions = importActions ?? new UserRoleImportActions(false, new List<UserGroup>(), false);
+            ExportActions = exportActions ?? new UserRoleExportActions(false, new List<UserGroup>(), false);
+            EditSchedules = editSchedules ?? new UserRoleEditSchedules(false, new List<UserGroup>(), false);
+            AccessLog = accessLog ?? new UserRoleAccessLog(false, new List<UserGroup>(), false);
+            AccessRecycleBin = accessRecycleBin ?? new UserRoleAccessRecycleBin(false, new List<UserGroup>(), false);
+            AccessAPITool = accessAPITool ?? new UserRoleAccessAPITool(false, new List<UserGroup>(), false);
+            ManageActions = manageActions ?? new UserRoleManageActions(false, new List<UserGroup>(), false);
+            ExecuteActions = executeActions ?? new UserRoleExecuteActions(false, new List<UserGroup>(), false);
+            AccessFeatureData = accessFeatureData ?? new UserRoleAccessFeatureData(false, new List<UserGroup>(), false);
+            ManageFilteredValues = manageFilteredValues ?? new UserRoleManageFilteredValues(false, new List<UserGroup>(), false);
+            AcceptRejectSupplierData = acceptRejectSupplierData ?? new UserRoleAcceptRejectSupplierData(false, new List<UserGroup>(), false);
+            AccessSupplierPortalAndAcceptRejectSupplierItems =
+                accessSupplierPortalAndAcceptRejectSupplierItems ??
+                new UserRoleAccessSupplierPortalAndAcceptRejectSupplierItems(false, new List<UserGroup>(), false);
+        }
+
+        /// <summary>
+        /// Copies references to the role objects, not the roles themselves, so both instances share
+        /// the same role objects. A null argument throws on the first property access.
+        /// </summary>
+        public UserRoles(UserRoles roles)
+            : this(roles.ManageAiIntegration, roles.ExecuteReports, roles.DesignReports, roles.ExportViaReports
+                , roles.ExportDataFromGrid, roles.ImportData, roles.ImportDataWithoutValidation
+                , roles.ImportRelatedSortOrders, roles.ExportRelatedSortOrders, roles.ImportActions
+                , roles.ExportActions, roles.EditSchedules, roles.AccessLog, roles.AccessRecycleBin
+                , roles.AccessAPITool, roles.ManageActions, roles.ExecuteActions, roles.AccessFeatureData
+                , roles.ManageFilteredValues, roles.AcceptRejectSupplierData
+                , roles.AccessSupplierPortalAndAcceptRejectSupplierItems) { }
     }
 
-    // changes for role ManageFilteredValues also need to be mirrored in the UI
-    public class UserRoleManageFilteredValues : UserRoleBase
-	{
-		public UserRoleManageFilteredValues(bool hasRoleDirectly,
-			List<UserGroup> hasRoleViaGroups, bool readOnly) : base(hasRoleDirectly,
-			hasRoleViaGroups, readOnly)
-		{
-		}
-	}
+    /// <summary>
+    /// Carries the identity and roles of a user. Roles starts as an empty list, but the full
+    /// constructor assigns whatever it is given, including null.
+    /// </summary>
+    public class UserTokenInfo
+    {
+        public string UserId { get; set; }
+        public string Name { get; set; }
+        public bool IsAdmin { get; set; }
+        public bool IsSuper { get; set; }
 
-	/// <summary>
-	/// Base for role errors.
-	/// </summary>
-	public class UserRoleException : Exception
-	{
-		public UserRoleException(string message) : base(message)
-		{
-		}
-	}
+        public IEnumerable<Role> Roles { get; set; } = new List<Role>();
 
-	/// <summary>
-	/// Message names the role type that a client setting requires but the user lacks.
-	/// </summary>
-	public class UserRoleMissingRequiredRoleForException : UserRoleException
-	{
-		public UserRoleMissingRequiredRoleForException(LOC.ID roleType) : base(
-			LOC.TEXT(LOC.ID.eMsg_UserRoleMissingRequiredRoleTypeForClientSettings, LOC.TEXT(roleType)))
-		{
-		}
-	}
+        public UserTokenInfo()
+        {
 
-	/// <summary>
-	/// A role held directly or through any group; ReadOnly is stored alongside and not used by
-	/// HasRole.
-	/// </summary>
-	public abstract class UserRoleBase
-	{
-		/// <summary>
-		/// Throws if the group list was passed as null, even when the role is held directly,
-		/// because Any runs on it regardless of the direct flag.
-		/// </summary>
-		public bool HasRole => HasRoleDirectly || HasRoleInheritedFromGroups.Any();
-		public bool HasRoleDirectly { get; set; }
-		/// <summary>
-		/// Setter is private, so the list can only be changed in place after construction.
-		/// </summary>
-		public List<UserGroup> HasRoleInheritedFromGroups { get; private set; }
-		public bool ReadOnly { get; set; }
+        }
 
-
-		public UserRoleBase(bool hasRoleDirectly, List<UserGroup> hasRoleInheritedFromGroups, bool readOnly)
-		{
-			this.HasRoleDirectly = hasRoleDirectly;
-			// The list is stored as passed, not copied; changes to the caller's list show up in
-			// HasRole.
-			this.HasRoleInheritedFromGroups = hasRoleInheritedFromGroups;
-			this.ReadOnly = readOnly;
-		}
-	}
-
+        public UserTokenInfo(string userId, string name, bool isAdmin, bool isSuper, IEnumerable<Role> roles)
+        {
+            UserId = userId;
+            Name = name;
+            IsAdmin = isAdmin;
+            IsSuper = isSuper;
+            // Stored as given. Passing null here leaves Roles null despite the empty default.
+            Roles = roles;
+        }
+    }
 }
