@@ -77,12 +77,12 @@ namespace Renraro.Model
                                                             out string saltBase64,
                                                             out string keyBase64)
         {
-            var lst_Separated = hashedPasswordAsString.Split(cSeparator);
+            var parts = hashedPasswordAsString.Split(cSeparator);
             // "abc|def" gives salt "abc" and key "def"; "a|b|c" or "abc" give empty strings.
-            if (lst_Separated.Count() == 2)
+            if (parts.Count() == 2)
             {
-                saltBase64 = lst_Separated[0];
-                keyBase64 = lst_Separated[1];
+                saltBase64 = parts[0];
+                keyBase64 = parts[1];
             }
             else
             {

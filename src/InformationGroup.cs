@@ -67,7 +67,6 @@ namespace Renraro.Model
         {
             if (validateId)
             {
-                var _ = Id;
                 if (Id == Guid.Empty)
                 {
                     throw new InformationGroupValidationException(LOC.TEXT(LOC.ID.INFORMATION_GROUP__INVALID_ID));

@@ -52,15 +52,14 @@ namespace Renraro.Model
         /// </summary>
         public static Organization CreateOrganizationFromGUI()
         {
-            var vo_Returned = new Organization(null,
-                                               true,
-                                               "",
-                                               "",
-                                               null,
-                                               null,
-                                               new List<OrganizationLanguage>(),
-                                               new List<OrganizationExposedBaseFeature>());
-            return vo_Returned;
+            return new Organization(null,
+                                    true,
+                                    "",
+                                    "",
+                                    null,
+                                    null,
+                                    new List<OrganizationLanguage>(),
+                                    new List<OrganizationExposedBaseFeature>());
         }
 
 
@@ -81,15 +80,14 @@ namespace Renraro.Model
         /// </summary>
         public object Clone()
         {
-            var vo_Returned = new Organization(this.Id,
-                                               this.IsActive,
-                                               this.Abbreviation,
-                                               this.Name,
-                                               this.Logo,
-                                               this.SupplierIdentifierItemId,
-                                               this.OrganizationLanguages,
-                                               this.ExposedBaseFeatures);
-            return vo_Returned;
+            return new Organization(this.Id,
+                                    this.IsActive,
+                                    this.Abbreviation,
+                                    this.Name,
+                                    this.Logo,
+                                    this.SupplierIdentifierItemId,
+                                    this.OrganizationLanguages,
+                                    this.ExposedBaseFeatures);
         }
 
         public Organization CloneOrganization()
@@ -103,9 +101,8 @@ namespace Renraro.Model
         /// </summary>
         public bool IsSameOrganization(Organization organization)
         {
-            bool vb_Returned = (new OrganizationEqualityComparer().Equals(this,
-                                                                          organization));
-            return vb_Returned;
+            return (new OrganizationEqualityComparer().Equals(this,
+                                                              organization));
         }
 
         public override string ToString()

@@ -26,20 +26,20 @@ namespace Renraro.Model
                                                                   int? organizationExposedBaseFeaturesId,
                                                                   int categoryId)
         {
-            var vc_Returned = new OrganizationCategory();
-            vc_Returned.init(id,
-                             organizationExposedBaseFeaturesId,
-                             categoryId);
-            return vc_Returned;
+            var organizationCategory = new OrganizationCategory();
+            organizationCategory.init(id,
+                                      organizationExposedBaseFeaturesId,
+                                      categoryId);
+            return organizationCategory;
         }
 
         public object Clone()
         {
-            var vc_Returned = new OrganizationCategory();
-            vc_Returned.init(Id,
-                             OrganizationExposedBaseFeaturesId,
-                             CategoryId);
-            return vc_Returned;
+            var organizationCategory = new OrganizationCategory();
+            organizationCategory.init(Id,
+                                      OrganizationExposedBaseFeaturesId,
+                                      CategoryId);
+            return organizationCategory;
         }
 
         public OrganizationCategory CloneOrganizationCategory()
@@ -59,8 +59,7 @@ namespace Renraro.Model
         public bool IsSameOrganizationCategory(OrganizationCategory organizationCategory)
         {
             var comparer = new OrganizationCategoryContentEqualityComparer();
-            bool vb_Returned = comparer.Equals(this, organizationCategory);
-            return vb_Returned;
+            return comparer.Equals(this, organizationCategory);
         }
 
         public void SetId(int id)

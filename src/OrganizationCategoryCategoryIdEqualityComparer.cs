@@ -12,14 +12,12 @@ namespace Renraro.Model
         {
             if (x == null && y == null) return true;
             if (x == null || y == null) return false;
-            bool vb_Returned = x.CategoryId == y.CategoryId;
-            return vb_Returned;
+            return x.CategoryId == y.CategoryId;
         }
 
         public int GetHashCode(OrganizationCategory organizationCategory)
         {
-            int vn_Returned = organizationCategory.CategoryId.GetHashCode();
-            return vn_Returned;
+            return organizationCategory.CategoryId.GetHashCode();
         }
     }
 }

@@ -15,21 +15,18 @@ namespace Renraro.Model
             if (x.CategoryId == y.CategoryId &&
                 x.OrganizationExposedBaseFeaturesId == y.OrganizationExposedBaseFeaturesId)
             {
-                bool vb_Returned = true;
-                return vb_Returned;
+                return true;
             }
             else
             {
-                bool vb_Returned = false;
-                return vb_Returned;
+                return false;
             }
         }
 
         public int GetHashCode(OrganizationCategory organizationCategory)
         {
             // A null feature id hashes to 0, so category 7 with null hashes to 217.
-            int vn_Returned = organizationCategory.CategoryId.GetHashCode() * 31 + organizationCategory.OrganizationExposedBaseFeaturesId.GetHashCode();
-            return vn_Returned;
+            return organizationCategory.CategoryId.GetHashCode() * 31 + organizationCategory.OrganizationExposedBaseFeaturesId.GetHashCode();
         }
     }
 }

@@ -31,13 +31,11 @@ namespace Renraro.Model
         {
             // The logo is left out of the hash; equal objects still hash alike, because every
             // field hashed is also compared.
-            int vn_Returned = HashUtil.GetHashCodeForIEnumerable(new List<object>() { o.Id,
-                                                                                      o.IsActive,
-                                                                                      o.Abbreviation,
-                                                                                      o.Name,
-                                                                                      o.SupplierIdentifierItemId });
-
-            return vn_Returned;
+            return HashUtil.GetHashCodeForIEnumerable(new List<object>() { o.Id,
+                                                                           o.IsActive,
+                                                                           o.Abbreviation,
+                                                                           o.Name,
+                                                                           o.SupplierIdentifierItemId });
         }
     }
 }

@@ -29,20 +29,20 @@ namespace Renraro.Model
                                                                       int? organizationId,
                                                                       string language)
         {
-            var vc_Returned = new OrganizationLanguage();
-            vc_Returned.init(id,
-                             organizationId,
-                             language);
-            return vc_Returned;
+            var organizationLanguage = new OrganizationLanguage();
+            organizationLanguage.init(id,
+                                      organizationId,
+                                      language);
+            return organizationLanguage;
         }
 
         public object Clone()
         {
-            var vc_Returned = new OrganizationLanguage();
-            vc_Returned.init(Id,
-                             OrganizationId,
-                             Language);
-            return vc_Returned;
+            var organizationLanguage = new OrganizationLanguage();
+            organizationLanguage.init(Id,
+                                      OrganizationId,
+                                      Language);
+            return organizationLanguage;
         }
 
         public OrganizationLanguage CloneOrganizationLanguage()
@@ -61,8 +61,7 @@ namespace Renraro.Model
         public bool IsSameOrganizationLanguage(OrganizationLanguage organizationLanguage)
         {
             var comparer = new OrganizationLanguageContentEqualityComparer();
-            bool vb_Returned = comparer.Equals(this, organizationLanguage);
-            return vb_Returned;
+            return comparer.Equals(this, organizationLanguage);
         }
 
         public override string ToString()

@@ -21,8 +21,7 @@ namespace Renraro.Model
             }
             else
             {
-                bool vb_Returned = string.Equals(x.Language, y.Language, System.StringComparison.OrdinalIgnoreCase);
-                return vb_Returned;
+                return string.Equals(x.Language, y.Language, System.StringComparison.OrdinalIgnoreCase);
             }
         }
 
@@ -30,8 +29,7 @@ namespace Renraro.Model
         {
             // Must use the same case-insensitive comparer as Equals, or equal items would hash
             // apart. A null Language hashes to 0.
-            int vn_Returned = organizationLanguage.Language == null ? 0 : System.StringComparer.OrdinalIgnoreCase.GetHashCode(organizationLanguage.Language) * 31;
-            return vn_Returned;
+            return organizationLanguage.Language == null ? 0 : System.StringComparer.OrdinalIgnoreCase.GetHashCode(organizationLanguage.Language) * 31;
         }
     }
 }

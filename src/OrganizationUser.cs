@@ -86,22 +86,21 @@ namespace Renraro.Model
                                                               UserInterfaceLanguage interfaceLanguage,
                                                               string dataLanguage)
         {
-            var vo_Returned = new OrganizationUser(id,
-                                                   isActive,
-                                                   orgUserId,
-                                                   hashedPassword,
-                                                   name,
-                                                   email,
-                                                   userId,
-                                                   roles,
-                                                   status,
-                                                   activationGuid,
-                                                   activationGuidExpiry,
-                                                   organizationId,
-                                                   organizationName,
-                                                   interfaceLanguage,
-                                                   dataLanguage);
-            return vo_Returned;
+            return new OrganizationUser(id,
+                                        isActive,
+                                        orgUserId,
+                                        hashedPassword,
+                                        name,
+                                        email,
+                                        userId,
+                                        roles,
+                                        status,
+                                        activationGuid,
+                                        activationGuidExpiry,
+                                        organizationId,
+                                        organizationName,
+                                        interfaceLanguage,
+                                        dataLanguage);
         }
 
         /// <summary>
@@ -110,22 +109,21 @@ namespace Renraro.Model
         /// </summary>
         public static OrganizationUser CreateOrganizationUserFromGUI()
         {
-            var vo_Returned = CreateOrganizationUser(null,
-                                                     true,
-                                                     "",
-                                                     null,
-                                                     "",
-                                                     "",
-                                                     "",
-                                                     PortalRoleHelper.GetDefaultUserRoles(),
-                                                     OrganizationUserStatus.Created,
-                                                     null,
-                                                     null,
-                                                     null,
-                                                     null,
-                                                     null,
-                                                     "");
-            return vo_Returned;
+            return CreateOrganizationUser(null,
+                                          true,
+                                          "",
+                                          null,
+                                          "",
+                                          "",
+                                          "",
+                                          PortalRoleHelper.GetDefaultUserRoles(),
+                                          OrganizationUserStatus.Created,
+                                          null,
+                                          null,
+                                          null,
+                                          null,
+                                          null,
+                                          "");
         }
 
         /// <summary>
@@ -139,22 +137,21 @@ namespace Renraro.Model
                                                                                  UserInterfaceLanguage interfaceLanguage,
                                                                                  string dataLanguage)
         {
-            var vo_Returned = CreateOrganizationUser(id,
-                                                     false,
-                                                     "",
-                                                     null,
-                                                     "",
-                                                     "",
-                                                     "",
-                                                     PortalRole.None,
-                                                     organizationUserStatus,
-                                                     activationGuid,
-                                                     activationGuidExpiry,
-                                                     null,
-                                                     null,
-                                                     interfaceLanguage,
-                                                     dataLanguage);
-            return vo_Returned;
+            return CreateOrganizationUser(id,
+                                          false,
+                                          "",
+                                          null,
+                                          "",
+                                          "",
+                                          "",
+                                          PortalRole.None,
+                                          organizationUserStatus,
+                                          activationGuid,
+                                          activationGuidExpiry,
+                                          null,
+                                          null,
+                                          interfaceLanguage,
+                                          dataLanguage);
         }
 
 
@@ -219,22 +216,21 @@ namespace Renraro.Model
 
         public object Clone()
         {
-            var vo_Returned = new OrganizationUser(Id,
-                                                   IsActive,
-                                                   OrgUserId,
-                                                   HashedPassword,
-                                                   Name,
-                                                   Email,
-                                                   UserId,
-                                                   Roles,
-                                                   Status,
-                                                   ActivationGuid,
-                                                   ActivationGuidExpiry,
-                                                   OrganizationId,
-                                                   OrganizationName,
-                                                   InterfaceLanguage,
-                                                   DataLanguage);
-            return vo_Returned;
+            return new OrganizationUser(Id,
+                                        IsActive,
+                                        OrgUserId,
+                                        HashedPassword,
+                                        Name,
+                                        Email,
+                                        UserId,
+                                        Roles,
+                                        Status,
+                                        ActivationGuid,
+                                        ActivationGuidExpiry,
+                                        OrganizationId,
+                                        OrganizationName,
+                                        InterfaceLanguage,
+                                        DataLanguage);
         }
 
         public OrganizationUser CloneOrganizationUser()
@@ -249,8 +245,7 @@ namespace Renraro.Model
         public bool IsSameOrganizationUser(OrganizationUser organizationUser)
         {
             var comparer = new OrganizationUserEqualityComparer();
-            bool vb_Returned = comparer.Equals(this, organizationUser);
-            return vb_Returned;
+            return comparer.Equals(this, organizationUser);
         }
 
         public void SetId(int id)

@@ -38,7 +38,7 @@ namespace Renraro.Model
         {
             // Status is compared but not hashed, which keeps equal users hashing alike. The hash
             // is folded in as its separated string so it hashes by value.
-            int vn_Returned = HashUtil.GetHashCodeForIEnumerable(
+            return HashUtil.GetHashCodeForIEnumerable(
                 new List<object>
                     {o.Id,
                         o.IsActive,
@@ -51,8 +51,6 @@ namespace Renraro.Model
                         o.ActivationGuid,
                         o.ActivationGuidExpiry,
                         o.OrganizationId});
-
-            return vn_Returned;
         }
     }
 }

@@ -24,8 +24,7 @@ namespace Renraro.Model
             get
             {
                 // Throws if the organization or its language collection is null.
-                var vlst_Returned = OrganizationExtended.OrganizationLanguages.Select(ol => ol.Language).ToList();
-                return vlst_Returned;
+                return OrganizationExtended.OrganizationLanguages.Select(ol => ol.Language).ToList();
             }
         }
 

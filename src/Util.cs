@@ -25,9 +25,9 @@ namespace Renraro.Model
                 throw new OrganizationUserIdNotValidException(orgUserIdCandidate);
             }
 
-            foreach (var v_Char in orgUserIdCandidate)
+            foreach (var c in orgUserIdCandidate)
             {
-                if (!IsValidCharInUserId(v_Char))
+                if (!IsValidCharInUserId(c))
                 {
                     throw new OrganizationUserIdNotValidException(orgUserIdCandidate);
                 }
@@ -37,11 +37,10 @@ namespace Renraro.Model
         public static bool IsValidCharInUserId(char c)
         {
             // Char.IsDigit also accepts non-ASCII Unicode digits, so more than 0 to 9 passes.
-            var returned = isEnglishLetter(c) ||
-                           Char.IsDigit(c) ||
-                           c == '_' ||
-                           c == '-';
-            return returned;
+            return isEnglishLetter(c) ||
+                   Char.IsDigit(c) ||
+                   c == '_' ||
+                   c == '-';
         }
 
         /// <summary>
@@ -53,11 +52,11 @@ namespace Renraro.Model
         {
             try
             {
-                var vlst = orgUserIdCandidate.Split('\\');
-                if (vlst.Length == 2)
+                var parts = orgUserIdCandidate.Split('\\');
+                if (parts.Length == 2)
                 {
-                    ThrowIfAbbreviationIsNotValid(vlst.First());
-                    ThrowIfAbbreviationIsNotValid(vlst.Last());
+                    ThrowIfAbbreviationIsNotValid(parts.First());
+                    ThrowIfAbbreviationIsNotValid(parts.Last());
                     return true;
                 }
                 else
@@ -89,18 +88,16 @@ namespace Renraro.Model
 
         private static bool isValidCharInOrganizationAbbreviation(char c)
         {
-            var returned = isEnglishLetter(c) ||
-                           Char.IsDigit(c) ||
-                           c == '_' ||
-                           c == '-';
-            return returned;
+            return isEnglishLetter(c) ||
+                   Char.IsDigit(c) ||
+                   c == '_' ||
+                   c == '-';
         }
 
         private static bool isEnglishLetter(char c)
         {
-            var returned = c >= 'a' && c <= 'z' ||
-                           c >= 'A' && c <= 'Z';
-            return returned;
+            return c >= 'a' && c <= 'z' ||
+                   c >= 'A' && c <= 'Z';
         }
     }
 }
