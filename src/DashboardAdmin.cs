@@ -75,7 +75,7 @@ namespace Renraro.Model
         /// </summary>
         public override DashboardAdmin Copy()
         {
-            return new DashboardAdminRenraro(null, null, this.ModifiedBy, this.ModifiedDate, this.Dashboard_TxtList.Copy(), (IDashboardSectionsAdmin)this.SectionList.Copy(), (IDashboardUserAccessList)this.UserAccessList.Copy(), (IDashboardUserGroupAccessList)this.UserGroupAccessList.Copy(), this._userLanguage);
+            return new DashboardAdminRenraro(null, null, this.ModifiedBy, this.ModifiedDate, this.Dashboard_TxtList.Copy(), this.SectionList.Copy(), this.UserAccessList.Copy(), this.UserGroupAccessList.Copy(), this._userLanguage);
         }
     }
 
@@ -96,7 +96,7 @@ namespace Renraro.Model
         /// </summary>
         public override DashboardAdmin Copy()
         {
-            return new DashboardAdminSupplier(null, (DashboardOrganizationAccessType)this.OrganizationAccessType, null, this.ModifiedBy, this.ModifiedDate, this.Dashboard_TxtList.Copy(), (IDashboardSectionsAdmin)this.SectionList.Copy(), (IDashboardUserAccessList)this.UserAccessList.Copy(), (IDashboardUserGroupAccessList)this.UserGroupAccessList.Copy(), this.OrganizationAccessList.Copy(), this._userLanguage);
+            return new DashboardAdminSupplier(null, (DashboardOrganizationAccessType)this.OrganizationAccessType, null, this.ModifiedBy, this.ModifiedDate, this.Dashboard_TxtList.Copy(), this.SectionList.Copy(), this.UserAccessList.Copy(), this.UserGroupAccessList.Copy(), this.OrganizationAccessList.Copy(), this._userLanguage);
         }
     }
 }

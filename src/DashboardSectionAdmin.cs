@@ -81,7 +81,7 @@ namespace Renraro.Model
         /// </summary>
         public DashboardSectionAdmin Copy()
         {
-            return new DashboardSectionAdmin(this.Order, (IDashboardSection_txtList)this.Section_TxtList.Copy(), (IDashboardWidgetStructuresAdmin)this.WidgetStructureList.Copy(), this._userLanguage);
+            return new DashboardSectionAdmin(this.Order, this.Section_TxtList.Copy(), this.WidgetStructureList.Copy(), this._userLanguage);
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Renraro.Model
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return ((IEnumerable)list).GetEnumerator();
+            return list.GetEnumerator();
         }
     }
 }

@@ -63,25 +63,25 @@ namespace Renraro.Model
 					LOC.ID.eMsg_UserInformationGroupPermitContainsOtherPermitsButNoCanReadPermit));
 			}
 
-			if (((uint)this.Permits & (uint)Permits.CanCreate) > 0 && (this.Permits & Permits.CanEdit) == 0)
+			if ((this.Permits & Permits.CanCreate) > 0 && (this.Permits & Permits.CanEdit) == 0)
 			{
 				throw new UserInformationGroupPermitValidationException(
 					LOC.TEXT(LOC.ID.eMsg_UserInformationGroupPermitHasCreatePermitButMissingEditPermit));
 			}
 
-			if (((uint)this.Permits & (uint)Permits.CanDelete) > 0 && (this.Permits & Permits.CanEdit) == 0)
+			if ((this.Permits & Permits.CanDelete) > 0 && (this.Permits & Permits.CanEdit) == 0)
 			{
 				throw new UserInformationGroupPermitValidationException(
 					LOC.TEXT(LOC.ID.eMsg_UserInformationGroupPermitHasDeletePermitButMissingEditPermit));
 			}
 
-			if (((uint)this.Permits & (uint)Permits.CanMove) > 0 && (this.Permits & Permits.CanEdit) == 0)
+			if ((this.Permits & Permits.CanMove) > 0 && (this.Permits & Permits.CanEdit) == 0)
 			{
 				throw new UserInformationGroupPermitValidationException(
 					LOC.TEXT(LOC.ID.eMsg_UserInformationGroupPermitHasModifyPermitButMissingEditPermit));
 			}
 
-			if (((uint)this.Permits & (uint)Permits.CanEditFeatureValues) > 0 && (this.Permits & Permits.CanReadFeatureValues) == 0)
+			if ((this.Permits & Permits.CanEditFeatureValues) > 0 && (this.Permits & Permits.CanReadFeatureValues) == 0)
 			{
 				throw new UserInformationGroupPermitValidationException(
 					LOC.TEXT(LOC.ID.eMsg_UserInformationGroupPermitHasReadFeatureValuesPermitButMissingReadFeatureSchemaPermit));
@@ -89,7 +89,7 @@ namespace Renraro.Model
 
 			// For example CanEditFeatureValuesAlways with only CanReadFeatureValues fails because
 			// CanEditFeatureValues is missing.
-			if (((uint)this.Permits & (uint)Permits.CanEditFeatureValuesAlways) > 0)
+			if ((this.Permits & Permits.CanEditFeatureValuesAlways) > 0)
 			{
 				if ((this.Permits & Permits.CanReadFeatureValues) == 0 ||
 					(this.Permits & Permits.CanEditFeatureValues) == 0)
