@@ -39,7 +39,7 @@ public class FilteredValuesConfigurationMapping
     }
 
     // Example: 0 and -2 are rejected, while -1 and 7 pass.
-    if (ControllingFeatureItemId <= 0 && ControllingFeatureItemId != -1)  // empty item allowed
+    if (ControllingFeatureItemId <= 0 && ControllingFeatureItemId != EMPTY_ITEM_ID)  // empty item allowed
     {
       throw new FilteredValuesConfigurationValidationException(LOC.TEXT(LOC.ID.BL_MODEL_EX_FILTERED_VALUES_CONFIGURATION_MAPPING_CONTROLLING_FEATURE_ITEM_Id_CHECK));
     }

@@ -186,7 +186,7 @@ namespace Renraro.Model
 			}
 
 			// A null Id passes here, so base.Validate reports it as missing.
-			if (string.Equals(this.Id, "ServiceAccount", StringComparison.InvariantCultureIgnoreCase) && this.AccessType != UserAccessType.ServiceUser)
+			if (string.Equals(this.Id, UserID.ServiceAccountUserName, StringComparison.InvariantCultureIgnoreCase) && this.AccessType != UserAccessType.ServiceUser)
 			{
 				throw new UserValidationServiceAccountException(LOC.TEXT(LOC.ID.eMsg_UserAccessTypeOfServiceAccountMustBeServiceUser));
 			}

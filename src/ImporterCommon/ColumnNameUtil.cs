@@ -31,9 +31,8 @@ namespace Renraro.Model.ImporterCommon
             
             if (idDesignator == IdDesignator.HasIdDesignator)
             {
-                // Removes the 3 characters of ".Id". The check ignores case, so ".ID" is removed
-                // too.
-                columnName = columnName.Substring(0, columnName.Length - 3);
+                // Removes the ".Id" suffix. The check ignores case, so ".ID" is removed too.
+                columnName = columnName.Substring(0, columnName.Length - CommonImportExportConstants.IdDesignator.Length);
             }
 
             // A leading '_' marks a designator such as "_Value_en". It is set aside so the
