@@ -438,7 +438,7 @@ namespace Renraro.Model
 		{
 			var arr = new ArrayList(4);
 			// Fields with a RemoteID and no select values are never offered MinMax.
-			var noImages = Type.RemoteID > 0 && !Type.SelectValues;
+			var isRemote = Type.RemoteID > 0 && !Type.SelectValues;
 
 			arr.Add(SearchType.Search);
 			switch (DataType)
@@ -446,7 +446,7 @@ namespace Renraro.Model
 				case DataType.Number:
 				case DataType.Date:
 				case DataType.Boolean:
-					if (!noImages)
+					if (!isRemote)
 						arr.Add(SearchType.MinMax);
 					break;
 
@@ -629,9 +629,9 @@ namespace Renraro.Model
 		void updateOperators()
 		{
 			var ids = new List<char>();
-			// For such fields, Text and String searches default to Equal instead of MATCH, and
+			// For remote fields, Text and String searches default to Equal instead of MATCH, and
 			// Text gets no operator list.
-			var noImages = Type.RemoteID > 0 && !Type.SelectValues;
+			var isRemote = Type.RemoteID > 0 && !Type.SelectValues;
 
 			if (IsBaseType)
 			{
@@ -644,7 +644,7 @@ namespace Renraro.Model
 					case SearchType.Search:
 						if (DataType == DataType.Text)
 						{
-						    if (noImages)
+						    if (isRemote)
                             {
                                 oper = ClauseOperator.Equal;
                             }
@@ -670,7 +670,7 @@ namespace Renraro.Model
 							ids.Add(ClauseOperator.NotLIKE.Id);
 							ids.Add(ClauseOperator.MATCH.Id);
 							ids.Add(ClauseOperator.NotMATCH.Id);
-						    if (noImages) 
+						    if (isRemote) 
                             {
 							    oper = ClauseOperator.Equal;
 							}
@@ -752,7 +752,7 @@ namespace Renraro.Model
 			// re-enters this method once and fills the list. The outer call then clears it and
 			// fills it again, so the field is non-null on the next line.
 			Operators.Clear();
-			// The list stays empty for base types, for Text with noImages, and for SelectMulti
+			// The list stays empty for base types, for remote Text fields, and for SelectMulti
 			// without Exact scope. In those cases only oper is set.
 			if (ids.Count > 0)
 				ClauseOperators.Select(ids.ToArray(), operators);
@@ -804,12 +804,12 @@ namespace Renraro.Model
 
 		void updateStyles()
 		{
-			var arr = "";
+			var styleIds = "";
 			switch (FilterType)
 			{
 				case SearchType.Search:
 				case SearchType.MinMax:
-					arr = @"'Field'";
+					styleIds = @"'Field'";
 					// The constants must equal values in the ID column of the styles table,
 					// because the row filter below selects rows by ID.
 					Style = STYLE.Field;
@@ -820,31 +820,31 @@ namespace Renraro.Model
 					{
 						if (DataType == DataType.Image || DataType == DataType.File)
 						{
-							arr = @"'Combo'";
+							styleIds = @"'Combo'";
 						}
 						else
 						{
-							arr = @"'Combo','Radio','Tree'";
+							styleIds = @"'Combo','Radio','Tree'";
 						}
 					}
 					else
 					{
-						arr = @"'Combo','Radio'";
+						styleIds = @"'Combo','Radio'";
 					}
 					Style = STYLE.Combo;
 					break;
 
 				case SearchType.SelectMulti:
-					arr = @"'Check','Tree'";
+					styleIds = @"'Check','Tree'";
 					Style = STYLE.Check;
 					break;
 			}
 
-			if (arr != "")
+			if (styleIds != "")
 			{
 				// DataView filter expression, for example "ID IN ( 'Check','Tree' )". "1=0" hides
 				// every row; that is the case for Hidden, which also leaves Style unchanged.
-				Styles.RowFilter = "ID IN ( " + arr + " )";
+				Styles.RowFilter = "ID IN ( " + styleIds + " )";
 			}
 			else
 			{

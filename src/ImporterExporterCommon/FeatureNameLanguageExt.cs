@@ -52,8 +52,8 @@ namespace Renraro.Model.ImporterExporterCommon
                     throw new Exception($"Unknown {nameof(BaseFeatureKind)} '{BaseFeatureKind}'");
             }
 
-            var langaugeString = !string.IsNullOrEmpty(Language) ? ("(" + Language + ")") : null;
-            return featureString + langaugeString;
+            var languageString = !string.IsNullOrEmpty(Language) ? ("(" + Language + ")") : null;
+            return featureString + languageString;
         }
 
         public override string ToImportColumnString()
