@@ -19,7 +19,7 @@ namespace Renraro.Model
 		object tag = null;
 		bool isBaseType = false;
 		
-		#region Filter start
+		#region Filter
 		SearchType filterType = SearchType.Search;
 		FilterMode mode = FilterMode.Search;
 		FilterDimension dimension = FilterDimension.Single;
@@ -41,7 +41,7 @@ namespace Renraro.Model
 		object operatorsLookUp = null;
 		DataView styles = null;
 		object stylesLookUp = null;
-		#endregion Filter end
+		#endregion Filter
 
 		public SearchMember(IFeatureBase type) : this(type, false)
 		{ }
@@ -127,7 +127,7 @@ namespace Renraro.Model
 		
 		public bool IsBaseType => isBaseType;
 
-		#region Filter start
+		#region Filter
 
 		public SearchProperty FilterProperty { get; }
 
@@ -883,7 +883,7 @@ namespace Renraro.Model
 				return modes;
 			}
 		}
-		#endregion Filter end	
+		#endregion Filter	
 
 		public SearchValues GetValues()
 		{
@@ -1104,7 +1104,7 @@ namespace Renraro.Model
 				return FilterValuesModel.None;
 			}
 		}
-		#region Filter middle
+		#region Filter
 
 		public enum BooleanValues
 		{
@@ -1117,9 +1117,9 @@ namespace Renraro.Model
 			True    =  2,
 		}
 
-		#endregion Filter middle
+		#endregion Filter
 
-		#region Filter end
+		#region Filter
 		public string GetIdentifier()
 		{
 			var identifier = "";
@@ -1143,6 +1143,6 @@ namespace Renraro.Model
 			}
 			return identifier;
 		}
-		#endregion Filter end
+		#endregion Filter
 	}
 }
