@@ -198,9 +198,6 @@ namespace Renraro.Model
         TopView = 2
     }
 
-    /// <summary>
-    /// Per its comment, adding an operator means updating XsdExportBuilder.buildOperatorType too.
-    /// </summary>
     public enum Operator        // don't forget XsdExportBuilder.buildOperatorType()
     {
         /// <summary>

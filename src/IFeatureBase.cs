@@ -53,9 +53,6 @@ namespace Renraro.Model
         string GetCaption(string language, string languageAlternative);
         string GetCaptionAlternative(string language);
         string GetCaptionOrFeatureName(string language, string languageAlternative);
-        /// <summary>
-        /// Per its comment, the feature name is returned when the language has no caption.
-        /// </summary>
         string GetCaptionWithNameFallback(string language); // uses name if no caption
     }
 }

@@ -2,10 +2,6 @@ using System;
 
 namespace Renraro.Model.ImporterCommon
 {
-    /// <summary>
-    /// Per its comment these values are stored in configuration XML files, so existing ones must
-    /// never change.
-    /// </summary>
     public enum BinaryOrigin
     {
         // Watch out !! Existing values CAN NOT be changed !!! (config XML files)
