@@ -98,7 +98,7 @@ namespace Renraro.Model
 		/// </summary>
 		public override int GetHashCode(SupplierPortalMailTemplate o)
 		{
-			var idList = new List<object>()
+			var obj = new List<object>()
 			{
 				o.CompanyId,
 				o.MailTemplateKind,
@@ -106,8 +106,8 @@ namespace Renraro.Model
 				o.MailTemplate,
 			};
 			if (compareKind == CompareKind.IncludeId)
-				idList.Add(o.Id);
-			return HashUtil.GetHashCodeForIEnumerable(idList);
+				obj.Add(o.Id);
+			return HashUtil.GetHashCodeForIEnumerable(obj);
 		}
 	}
 }
